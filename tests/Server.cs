@@ -3,6 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using EVROTRO.Example;
+using Xunit;
+
+// Each test starts a server of its own; the tests run one at a time, so that the example's Connect
+// registers the caller's channel once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace EVROTRO.Tests
 {
@@ -23,9 +28,17 @@ namespace EVROTRO.Tests
 			string szServer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UnitServer.exe");
 			m_process = Process.Start(new ProcessStartInfo("mono", "\"" + szServer + "\" \"" + szReferenceFile + "\"")
 				{ UseShellExecute = false, RedirectStandardOutput = true });
-			// The server says it serves once the reference file is written.
-			m_process.StandardOutput.ReadLine();
-			m_unit = Program.Connect(szReferenceFile);
+			try
+			{
+				// The server says it serves once the reference file is written.
+				m_process.StandardOutput.ReadLine();
+				m_unit = Program.Connect(szReferenceFile);
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
 		}
 
 		public void Dispose()
