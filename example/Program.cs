@@ -1,4 +1,5 @@
-// Example client: reaches the unit named by a reference file, runs it and prints what it answers.
+// Example client: reaches the unit named by a reference file, runs it and prints what it answers,
+// then runs one menu command on its scheme controller and shows one of the solver's prompts.
 using System;
 using System.Collections;
 using System.IO;
@@ -53,6 +54,18 @@ namespace EVROTRO.Example
 			string szReport = unit.getReportNameByIndex(0);
 			Console.WriteLine(szReport + ": " + unit.getReportDescription(szReport));
 			Console.Write(Encoding.ASCII.GetString(unit.getReportBuffer(szReport, "txt")));
+
+			ICoFluentSchemeController controller = (ICoFluentSchemeController)unit.getSchemeControllerInstance();
+			Console.Write("/solve/iterate 3 printed:\n" + controller.doMenuCommandToString("/solve/iterate 3"));
+			try
+			{
+				controller.doMenuCommand("/solve/iterate");
+			}
+			catch (EReadQGenericQuestion question)
+			{
+				Console.WriteLine("/solve/iterate asks (type " + question.questionType + "): " + question.questionPromptWithDefaultAnswer
+					+ ", default " + question.rawDefaultAnswer + ", help: " + question.questionHelp + ", message: " + question.questionMessage);
+			}
 		}
 	}
 }

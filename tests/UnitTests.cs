@@ -176,8 +176,7 @@ namespace EVROTRO.Tests
 			{
 				ICoFluentUnit unit = server.m_unit;
 				string szMissing = Path.Combine(server.m_szFolder, "missing");
-				(string, Action)[] aCalls =
-				{
+				AssertSolversErrors(
 					("setInputParameterValueByName", () => unit.setInputParameterValueByName("middle-temperature", 1)),
 					("getOutputParameterValueByName", () => unit.getOutputParameterValueByName("maximum-temperature")),
 					("getInputParameterNameByIndex", () => unit.getInputParameterNameByIndex(2)),
@@ -186,14 +185,20 @@ namespace EVROTRO.Tests
 					("getReportBuffer", () => unit.getReportBuffer("residuals", "pdf")),
 					("getSparseLinearSystem", () => unit.getSparseLinearSystem("pressure")),
 					("loadCase", () => unit.loadCase(szMissing)),
-					("loadData", () => unit.loadData(szMissing)),
-				};
-				foreach ((string szCommand, Action call) in aCalls)
-				{
-					EFluentGenericError error = Assert.Throws<EFluentGenericError>(call);
-					Assert.Equal(szCommand, error.command);
-					Assert.NotEmpty(error.errorInfo);
-				}
+					("loadData", () => unit.loadData(szMissing)));
+			}
+		}
+
+		/// <summary>
+		/// Each call raises EFluentGenericError naming its command and saying what is wrong.
+		/// </summary>
+		internal static void AssertSolversErrors(params (string, Action)[] p_aCalls)
+		{
+			foreach ((string szCommand, Action call) in p_aCalls)
+			{
+				EFluentGenericError error = Assert.Throws<EFluentGenericError>(call);
+				Assert.Equal(szCommand, error.command);
+				Assert.NotEmpty(error.errorInfo);
 			}
 		}
 	}

@@ -39,14 +39,19 @@ namespace EVROTRO.UnitServer
 		internal readonly Dictionary<string, string> m_rpVars = new Dictionary<string, string>();
 
 		/// <summary>
-		/// The file that the last load or save named.
-		/// </summary>
-		internal string m_szLastFileName = "";
-
-		/// <summary>
 		/// Set by terminate(); the server process ends when it is.
 		/// </summary>
 		internal readonly ManualResetEvent m_evTerminated = new ManualResetEvent(false);
+
+		/// <summary>
+		/// The one scheme controller of this unit.
+		/// </summary>
+		readonly FluentSchemeController m_schemeController;
+
+		public FluentUnit()
+		{
+			m_schemeController = new FluentSchemeController(this);
+		}
 
 		/// <summary>
 		/// The unit lives as long as the server, not for a lease.
@@ -80,13 +85,12 @@ namespace EVROTRO.UnitServer
 		}
 
 		/// <summary>
-		/// Fails as the solver does when p_szFileName is missing, and remembers it as the last file used.
+		/// Fails as the solver does when p_szFileName is missing.
 		/// </summary>
-		internal void CheckFile(string p_szCommand, string p_szFileName)
+		internal static void CheckFile(string p_szCommand, string p_szFileName)
 		{
 			if (!File.Exists(p_szFileName))
 				throw Error(p_szCommand, "no file " + p_szFileName);
-			m_szLastFileName = p_szFileName;
 		}
 
 		internal void Log(int p_iVerbosity, string p_szMessage)
@@ -119,6 +123,14 @@ namespace EVROTRO.UnitServer
 		static string IterationLine(int p_iIteration, double p_lfResidual)
 		{
 			return FormattableString.Invariant($"iteration {p_iIteration}: residual {p_lfResidual}");
+		}
+
+		/// <summary>
+		/// What the solver printed in the last calculate(), a line for each iteration.
+		/// </summary>
+		internal string IterationLines()
+		{
+			return string.Concat(m_alfResiduals.Select((r, k) => IterationLine(k + 1, r) + "\n"));
 		}
 
 		public string getComponentName()
@@ -200,13 +212,11 @@ namespace EVROTRO.UnitServer
 			aszLines.AddRange(m_afInputs.Select(f => f.ToString("R", CultureInfo.InvariantCulture)));
 			aszLines.AddRange(m_rpVars.Select(kv => kv.Key + " " + kv.Value));
 			File.WriteAllLines(p_szCaseFileName, aszLines);
-			m_szLastFileName = p_szCaseFileName;
 		}
 
 		public void saveData(string p_szDataFileName)
 		{
 			File.WriteAllLines(p_szDataFileName, m_alfTemperatures.Select(lf => lf.ToString("R", CultureInfo.InvariantCulture)));
-			m_szLastFileName = p_szDataFileName;
 		}
 
 		public int getNrInputParameters()
@@ -286,7 +296,7 @@ namespace EVROTRO.UnitServer
 
 		public MarshalByRefObject getSchemeControllerInstance()
 		{
-			throw Error("getSchemeControllerInstance", "no scheme controller");
+			return m_schemeController;
 		}
 
 		/// <summary>
