@@ -93,7 +93,7 @@ namespace EVROTRO.UnitServer
 				throw Error(p_szCommand, "no file " + p_szFileName);
 		}
 
-		internal void Log(int p_iVerbosity, string p_szMessage)
+		void Log(int p_iVerbosity, string p_szMessage)
 		{
 			if (m_iCoLogger != null && p_iVerbosity <= m_iMaximumVerbosity)
 				m_iCoLogger.logMessage(p_iVerbosity, p_szMessage);
