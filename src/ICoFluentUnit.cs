@@ -5,7 +5,7 @@ namespace EVROTRO
 {
 	/// <summary>
 	/// Remote contract for one simulation unit, reached over IIOP under the repository ID below.
-	/// Every member may raise the same six IDL exceptions, so callers need to handle all of them on
+	/// Every member may raise the same five IDL exceptions, so callers need to handle all of them on
 	/// any call, not only on calculate or load.
 	/// </summary>
 	[InterfaceType(IdlTypeInterface.ConcreteInterface)]
@@ -150,16 +150,13 @@ namespace EVROTRO
 		[ThrowsIdlException(typeof(EMenuGetQuestion))]
 		void setInputParameterValueByIndex(int p_lInputParameterIndex, float p_lfInputParameterValue);
 
-		/// <summary>
-		/// Despite its parameter name, this overload takes the parameter's name, not its index.
-		/// </summary>
 		[ThrowsIdlException(typeof(EFluentGenericError))]
 		[FromIdlName("setInputParameterValueByName")]
 		[ThrowsIdlException(typeof(EYesNoQuestion))]
 		[ThrowsIdlException(typeof(EReadUnquotedString))]
 		[ThrowsIdlException(typeof(EReadQGenericQuestion))]
 		[ThrowsIdlException(typeof(EMenuGetQuestion))]
-		void setInputParameterValueByName([StringValue] [WideChar(false)] string p_lInputParameterIndex, float p_lfInputParameterValue);
+		void setInputParameterValueByName([StringValue] [WideChar(false)] string p_szInputParameterName, float p_lfInputParameterValue);
 
 		[ThrowsIdlException(typeof(EYesNoQuestion))]
 		[ThrowsIdlException(typeof(EFluentGenericError))]
@@ -187,16 +184,13 @@ namespace EVROTRO
 		[ThrowsIdlException(typeof(EReadQGenericQuestion))]
 		float getOutputParameterValueByIndex(int p_lOutputParameterIndex);
 
-		/// <summary>
-		/// This parameter carries an output parameter name, whatever its name says.
-		/// </summary>
 		[ThrowsIdlException(typeof(EReadQGenericQuestion))]
 		[ThrowsIdlException(typeof(EFluentGenericError))]
 		[ThrowsIdlException(typeof(EYesNoQuestion))]
 		[FromIdlName("getOutputParameterValueByName")]
 		[ThrowsIdlException(typeof(EReadUnquotedString))]
 		[ThrowsIdlException(typeof(EMenuGetQuestion))]
-		float getOutputParameterValueByName([StringValue] [WideChar(false)] string p_lInputParameterIndex);
+		float getOutputParameterValueByName([StringValue] [WideChar(false)] string p_szOutputParameterName);
 
 		[FromIdlName("getNrReports")]
 		[ThrowsIdlException(typeof(EMenuGetQuestion))]
@@ -206,9 +200,6 @@ namespace EVROTRO
 		[ThrowsIdlException(typeof(EReadQGenericQuestion))]
 		int getNrReports();
 
-		/// <summary>
-		/// The index here runs over reports, bounded by getNrReports, not over output parameters.
-		/// </summary>
 		[ThrowsIdlException(typeof(EFluentGenericError))]
 		[FromIdlName("getReportNameByIndex")]
 		[ThrowsIdlException(typeof(EYesNoQuestion))]
@@ -217,7 +208,7 @@ namespace EVROTRO
 		[ThrowsIdlException(typeof(EMenuGetQuestion))]
 		[return: StringValue]
 		[return: WideChar(false)]
-		string getReportNameByIndex(int lOutputParameterIndex);
+		string getReportNameByIndex(int lReportIndex);
 
 		[ThrowsIdlException(typeof(EMenuGetQuestion))]
 		[ThrowsIdlException(typeof(EFluentGenericError))]

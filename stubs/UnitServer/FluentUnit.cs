@@ -234,9 +234,9 @@ namespace EVROTRO.UnitServer
 			m_afInputs[CheckIndex("setInputParameterValueByIndex", p_lInputParameterIndex, s_aszInputNames)] = p_lfInputParameterValue;
 		}
 
-		public void setInputParameterValueByName(string p_lInputParameterIndex, float p_lfInputParameterValue)
+		public void setInputParameterValueByName(string p_szInputParameterName, float p_lfInputParameterValue)
 		{
-			m_afInputs[IndexOf("setInputParameterValueByName", s_aszInputNames, p_lInputParameterIndex)] = p_lfInputParameterValue;
+			m_afInputs[IndexOf("setInputParameterValueByName", s_aszInputNames, p_szInputParameterName)] = p_lfInputParameterValue;
 		}
 
 		public int getNrOutputParameters()
@@ -258,9 +258,9 @@ namespace EVROTRO.UnitServer
 				? (float)m_alfTemperatures.Average() : (float)Residual();
 		}
 
-		public float getOutputParameterValueByName(string p_lInputParameterIndex)
+		public float getOutputParameterValueByName(string p_szOutputParameterName)
 		{
-			return getOutputParameterValueByIndex(IndexOf("getOutputParameterValueByName", s_aszOutputNames, p_lInputParameterIndex));
+			return getOutputParameterValueByIndex(IndexOf("getOutputParameterValueByName", s_aszOutputNames, p_szOutputParameterName));
 		}
 
 		public int getNrReports()
@@ -268,9 +268,9 @@ namespace EVROTRO.UnitServer
 			return s_aszReportNames.Length;
 		}
 
-		public string getReportNameByIndex(int lOutputParameterIndex)
+		public string getReportNameByIndex(int lReportIndex)
 		{
-			return s_aszReportNames[CheckIndex("getReportNameByIndex", lOutputParameterIndex, s_aszReportNames)];
+			return s_aszReportNames[CheckIndex("getReportNameByIndex", lReportIndex, s_aszReportNames)];
 		}
 
 		public string getReportDescription(string p_szReportName)
