@@ -27,7 +27,7 @@ namespace EVROTRO.UnitServer
 		string m_szName = "rod";
 		string m_szDescription = "A rod of 8 cells between two fixed temperatures";
 		int m_iNrIterations;
-		readonly float[] m_afInputs = new float[2];
+		readonly float[] m_afInputs = new float[s_aszInputNames.Length];
 		double[] m_alfTemperatures = new double[NrCells];
 		readonly List<double> m_alfResiduals = new List<double>();
 		ICoLogger m_iCoLogger;
